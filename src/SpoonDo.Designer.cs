@@ -53,6 +53,7 @@ namespace SpoonDoo
             // 
             // m_wndTabs
             // 
+            this.m_wndTabs.Alignment = System.Windows.Forms.TabAlignment.Bottom;
             this.m_wndTabs.Dock = System.Windows.Forms.DockStyle.Fill;
             this.m_wndTabs.Location = new System.Drawing.Point(0, 24);
             this.m_wndTabs.Name = "m_wndTabs";

@@ -80,6 +80,9 @@ namespace SpoonDoo
 
         void SpoonDo_Load(object sender, EventArgs e)
         {
+            // A tab page is sized to its tab control only once that has a handle, and the gray
+            // strips below are measured from the page's height.
+            IntPtr hTabs = m_wndTabs.Handle;
             FullRefresh();           
         }
 
@@ -95,7 +98,8 @@ namespace SpoonDoo
             int iIndex = 0;
 
             // The selected tab is remembered by position, not by name. If the set of categories
-            // changes, the same index can land on a different tab.
+            // changes, the same index can land on a different tab, or on the last one when fewer
+            // are left.
             bool bIndexExists = m_wndTabs.TabPages.Count > 0;
  
             if (bIndexExists)
@@ -106,7 +110,7 @@ namespace SpoonDoo
 
             m_lstCategories.Clear();
             
-            m_wndPriorityTasks.Controls.Clear();
+            m_wndPriorityTasks = new wndTaskList();
 
             
             // Category tabs are created here, as tasks name them. The two fixed tabs are inserted
@@ -126,7 +130,13 @@ namespace SpoonDoo
             // exists at that point, including the urgent one.
             AddCategoriesTab();
 
-            m_wndTabs.SelectedIndex = iIndex;
+            // The page first added would go on showing whatever the index, and setting the index
+            // it already holds raises no SelectedIndexChanged. So every page is hidden and the index
+            // cleared before it is set: the page, caption and buttons then follow the tab.
+            foreach (TabPage p in m_wndTabs.TabPages)
+                p.Hide();
+            m_wndTabs.SelectedIndex = -1;
+            m_wndTabs.SelectedIndex = Math.Min(iIndex, m_wndTabs.TabPages.Count - 1);
 
             Cursor.Current = Cursors.Default;
 
@@ -298,6 +308,14 @@ namespace SpoonDoo
 
         wndTaskList GetTaskListBySubject(Microsoft.WindowsMobile.PocketOutlook.Task t)
         {
+            return GetTaskListBySubject(GetCategoryName(t));
+        }
+
+        /// <summary>
+        /// The title of the tab that lists the task.
+        /// </summary>
+        static string GetCategoryName(Microsoft.WindowsMobile.PocketOutlook.Task t)
+        {
             string strCategories = "";
 
             // A null or empty category goes to "General". The whole Categories string names one
@@ -307,7 +325,7 @@ namespace SpoonDoo
             else
                 strCategories = "General";
 
-            return GetTaskListBySubject(strCategories);
+            return strCategories;
         }
 
         wndTaskList GetTaskListBySubject(string strCategories)
@@ -398,6 +416,18 @@ namespace SpoonDoo
 
         #region KeyDown
      
+        /// <summary>
+        /// A focused row would take Up and Down for moving the focus before KeyPreview hands them
+        /// to the form, so they are passed to Form1_KeyDown here.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData != Keys.Up && keyData != Keys.Down)
+                return base.ProcessCmdKey(ref msg, keyData);
+
+            Form1_KeyDown(this, new KeyEventArgs(keyData));
+            return true;
+        }
 
         /// <summary>
         /// KeyPreview is set, so the form sees keys before the focused control. Up adds one to the
@@ -570,7 +600,7 @@ namespace SpoonDoo
 
             // Captured before the dialog can change it, because the task has to be removed from
             // the list of its old category.
-            string strCategoryBefore = tk.Categories;
+            string strCategoryBefore = GetCategoryName(tk);
 
             SpoonDoTask frmTask = new SpoonDoTask(tk, m_lstCategories);
 
@@ -591,8 +621,8 @@ namespace SpoonDoo
             AddTaskToRelevantLists(tk);
 
             // The check keeps a category from appearing twice in the index.
-            if (!m_wndCategorieslist.IsExists(tk.Categories))
-                m_wndCategorieslist.AddCategory(tk.Categories);
+            if (!m_wndCategorieslist.IsExists(GetCategoryName(tk)))
+                m_wndCategorieslist.AddCategory(GetCategoryName(tk));
            
 
             Cursor.Current = Cursors.Default;
@@ -640,8 +670,10 @@ namespace SpoonDoo
             Microsoft.WindowsMobile.PocketOutlook.Task tk = new Microsoft.WindowsMobile.PocketOutlook.Task();
             tk.ReminderSet = false;
 
-            // The new task's category defaults to the selected tab's title, whichever tab that is.
-            tk.Categories = m_wndTabs.TabPages[m_wndTabs.SelectedIndex].Text;
+            // The new task's category defaults to the selected category tab's title. On the two
+            // fixed tabs it starts with none.
+            if (m_wndTabs.SelectedIndex > 1)
+                tk.Categories = m_wndTabs.TabPages[m_wndTabs.SelectedIndex].Text;
 
             SpoonDoTask frmTask = new SpoonDoTask(tk, m_lstCategories);
 
@@ -656,8 +688,8 @@ namespace SpoonDoo
 
             AddTaskToRelevantLists(tk);
 
-            if (!m_wndCategorieslist.IsExists(tk.Categories))
-                m_wndCategorieslist.AddCategory(tk.Categories);
+            if (!m_wndCategorieslist.IsExists(GetCategoryName(tk)))
+                m_wndCategorieslist.AddCategory(GetCategoryName(tk));
 
             Cursor.Current = Cursors.Default;
 

@@ -136,6 +136,7 @@ namespace SpoonDoo
             this.lblSubject.Name = "lblSubject";
             this.lblSubject.Size = new System.Drawing.Size(193, 20);
             this.lblSubject.Text = "Finish Task";
+            this.lblSubject.Click += new System.EventHandler(this.pnlTask_Click);
             // 
             // pnlTask
             // 
@@ -155,6 +156,7 @@ namespace SpoonDoo
             this.pnlTop.Location = new System.Drawing.Point(0, 0);
             this.pnlTop.Name = "pnlTop";
             this.pnlTop.Size = new System.Drawing.Size(193, 8);
+            this.pnlTop.Click += new System.EventHandler(this.pnlTask_Click);
             // 
             // pictureBox1
             // 
@@ -163,6 +165,7 @@ namespace SpoonDoo
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(31, 36);
             this.pictureBox1.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBox1_Paint);
+            this.pictureBox1.Click += new System.EventHandler(this.pnlTask_Click);
             // 
             // pnlLeft
             // 
@@ -198,6 +201,10 @@ namespace SpoonDoo
 
 		private void pnlTask_Click(object sender, System.EventArgs e)
 		{
+			// Only the left button opens the category.
+			if (e is MouseEventArgs && ((MouseEventArgs)e).Button == MouseButtons.Right)
+				return;
+
 			// Inform Parent that the control has been selected
 			if (CategorySelected != null)
 				CategorySelected(this);

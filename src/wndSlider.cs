@@ -153,6 +153,7 @@ namespace SpoonDoo
         {
             int iPriWidth = pnlVolume.Width;
             int iPart = iPriWidth / 3;
+            pnlBar.Invalidate();
 
             if (iPosition == 0)
             {

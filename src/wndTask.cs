@@ -105,6 +105,7 @@ namespace SpoonDoo
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new Size(31, 36);
             this.pictureBox1.Paint += new PaintEventHandler(this.pictureBox1_Paint);
+            this.pictureBox1.Click += new EventHandler(this.pnlTask_Click);
             // 
             // contextMenu1
             // 
@@ -139,6 +140,7 @@ namespace SpoonDoo
             this.lblDueDate.Size = new Size(63, 16);
             this.lblDueDate.Text = "within few hours";
             this.lblDueDate.TextAlign = ContentAlignment.TopRight;
+            this.lblDueDate.Click += new EventHandler(this.pnlTask_Click);
             // 
             // lblBody
             // 
@@ -150,6 +152,7 @@ namespace SpoonDoo
             this.lblBody.Name = "lblBody";
             this.lblBody.Size = new Size(238, 15);
             this.lblBody.Text = "body asd asd asd asd asd asd asdasdasdasdasdasdasdasdasd";
+            this.lblBody.Click += new EventHandler(this.pnlTask_Click);
             // 
             // lblSubject
             // 
@@ -161,6 +164,7 @@ namespace SpoonDoo
             this.lblSubject.Name = "lblSubject";
             this.lblSubject.Size = new Size(238, 21);
             this.lblSubject.Text = "Finish Task";
+            this.lblSubject.Click += new EventHandler(this.pnlTask_Click);
             // 
             // pnlTopPlaceholder
             // 
@@ -168,6 +172,7 @@ namespace SpoonDoo
             this.pnlTopPlaceholder.Location = new Point(0, 0);
             this.pnlTopPlaceholder.Name = "pnlTopPlaceholder";
             this.pnlTopPlaceholder.Size = new Size(238, 0);
+            this.pnlTopPlaceholder.Click += new EventHandler(this.pnlTask_Click);
             // 
             // pnlLine
             // 
@@ -320,6 +325,10 @@ namespace SpoonDoo
 
         private void pnlTask_Click(object sender, EventArgs e)
         {
+            // A right click only opens the context menu.
+            if (e is MouseEventArgs && ((MouseEventArgs)e).Button == MouseButtons.Right)
+                return;
+
             if (TaskItemClicked != null)
             {
                 TaskItemClicked(this);
