@@ -28,7 +28,7 @@ namespace SpoonDoo
         /// </summary>
         OutlookSession outlook = new OutlookSession();
         
-        wndTaskList m_wndPriorityTasks = new wndTaskList();
+        wndTaskList m_wndPriorityTasks;
 
         wndCategoriesList m_wndCategorieslist;
 
