@@ -1,7 +1,8 @@
 // Stand-in for the device's Outlook task store. The tasks live in one XML file, read when a
-// session is made and written on every Add, Update and Delete. The file is the one named by the
-// SPOONDO_TASKS environment variable, else SpoonDo/Tasks.xml in the user's application data
-// folder; a missing file is an empty store. The store holds no appointments.
+// session is made and on every enumeration of its tasks (each load and Refresh), and written on
+// every Add, Update and Delete. The file is the one named by the SPOONDO_TASKS environment
+// variable, else SpoonDo/Tasks.xml in the user's application data folder; a missing file is an
+// empty store. The store holds no appointments.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -51,19 +52,28 @@ namespace Microsoft.WindowsMobile.PocketOutlook
         static readonly XmlSerializer s_objSerializer = new XmlSerializer(typeof(List<Task>));
 
         readonly string m_strPath;
-        readonly List<Task> m_lstTasks = new List<Task>();
+        List<Task> m_lstTasks;
 
         internal TaskCollection(string strPath)
         {
             m_strPath = strPath;
-            if (!File.Exists(strPath))
-                return;
+            Read();
+        }
 
-            using (Stream s = File.OpenRead(strPath))
-                m_lstTasks = (List<Task>)s_objSerializer.Deserialize(s);
+        /// <summary>
+        /// Reads the file as it is now, which other programs may have changed: the tasks held
+        /// are then the ones it holds.
+        /// </summary>
+        void Read()
+        {
+            List<Task> lstTasks = new List<Task>();
+            if (File.Exists(m_strPath))
+                using (Stream s = File.OpenRead(m_strPath))
+                    lstTasks = (List<Task>)s_objSerializer.Deserialize(s);
 
-            foreach (Task t in m_lstTasks)
+            foreach (Task t in lstTasks)
                 t.Store = this;
+            m_lstTasks = lstTasks;
         }
 
         public void Add(Task objTask)
@@ -97,6 +107,7 @@ namespace Microsoft.WindowsMobile.PocketOutlook
 
         public IEnumerator<Task> GetEnumerator()
         {
+            Read();
             return m_lstTasks.GetEnumerator();
         }
 

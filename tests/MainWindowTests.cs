@@ -45,9 +45,12 @@ namespace SpoonDoo.Tests
         {
             using (App app = new App(App.NewTask("Milk", "Home")))
             {
-                ((Task)app.Row("Home", "Milk").Tag).Categories = "Shop";
+                // Another program adds a task to the store while this one runs.
+                new OutlookSession().Tasks.Items.Add(App.NewTask("Prune roses", "Garden", 2));
                 app.Refresh();
-                Assert.Equal(new[] { "Categories", "All Urgent Tasks", "Shop" }, app.Titles);
+                Assert.Equal(new[] { "Categories", "All Urgent Tasks", "Home", "Garden" }, app.Titles);
+                Assert.Contains("Garden", app.CategoryRows);
+                Assert.Equal(new[] { "Prune roses (2 Days)" }, app.Rows("All Urgent Tasks"));
 
                 string strAbout = null;
                 Assert.Equal(1, App.Dialogs<frmAbout>(() => app.Menu("mnuAbout"), dlg =>
