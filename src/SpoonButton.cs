@@ -263,6 +263,7 @@ namespace SpoonDoo
 
 				e.Graphics.DrawString(m_strText, font, brText, iTxtLeft, iTop, tFormat);
 				brText.Dispose();
+				tFormat.Dispose();
 			}
 
 			// Draw Border

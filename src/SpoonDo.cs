@@ -106,7 +106,13 @@ namespace SpoonDoo
                 iIndex = m_wndTabs.SelectedIndex;
 
 
+            // The old pages are disposed with their lists, rows and strips once they are off.
+            List<TabPage> lstOldPages = new List<TabPage>();
+            foreach (TabPage p in m_wndTabs.TabPages)
+                lstOldPages.Add(p);
             m_wndTabs.TabPages.Clear();
+            foreach (TabPage p in lstOldPages)
+                p.Dispose();
 
             m_lstCategories.Clear();
             
@@ -506,7 +512,7 @@ namespace SpoonDoo
 
             string strText = GetSelectedTabText();
 
-            Font font = new Font("Tohoma", 8, FontStyle.Regular);
+            Font font = new Font("Tahoma", 8, FontStyle.Regular);
             SolidBrush sb = new SolidBrush(Color.White);
             StringFormat f = new StringFormat();
             f.FormatFlags = StringFormatFlags.NoWrap;
@@ -521,6 +527,8 @@ namespace SpoonDoo
 
 
             sb.Dispose();
+            font.Dispose();
+            f.Dispose();
 
             g.Dispose();
             bmp.Dispose();

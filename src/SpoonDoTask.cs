@@ -500,7 +500,7 @@ namespace SpoonDoo
             //-- draw the text
             //--
             string strText = "Task Details";
-            Font font = new Font("Tohoma", 8, FontStyle.Regular);
+            Font font = new Font("Tahoma", 8, FontStyle.Regular);
             SolidBrush sb = new SolidBrush(Color.White);
             StringFormat sf = new StringFormat();
             sf.FormatFlags = StringFormatFlags.NoWrap;
@@ -516,6 +516,8 @@ namespace SpoonDoo
             //-- release objects
             //--
             sb.Dispose();
+            font.Dispose();
+            sf.Dispose();
             graph.Dispose();
             bm.Dispose();
         }
@@ -733,7 +735,7 @@ namespace SpoonDoo
             //-- draw the text
             //--
             string strText = "SpoonDo!";
-            Font font = new Font("Tohoma", 8, FontStyle.Regular);
+            Font font = new Font("Tahoma", 8, FontStyle.Regular);
             SolidBrush sb = new SolidBrush(Color.White);
             StringFormat sf = new StringFormat();
             sf.FormatFlags = StringFormatFlags.NoWrap;
@@ -749,6 +751,8 @@ namespace SpoonDoo
             //-- release objects
             //--
             sb.Dispose();
+            font.Dispose();
+            sf.Dispose();
             graph.Dispose();
             bm.Dispose();
         }

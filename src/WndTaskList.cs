@@ -124,6 +124,7 @@ namespace SpoonDoo
                     if (objTask.Tag == t)
                     {
                         Controls.Remove(objTask);
+                        objTask.Dispose();
                         return true;
                     }
                 }

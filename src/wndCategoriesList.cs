@@ -126,15 +126,19 @@ namespace SpoonDoo
         {
             get
             {
-                // Gives -1 when nothing is selected.
+                // Gives -1 when nothing is selected or the selected row is no longer a child.
                 if (SelectedCategory == null)
                     return -1;
 
-                return Controls.GetChildIndex(SelectedCategory);
+                return Controls.GetChildIndex(SelectedCategory, false);
             }
             set
             {
-                // Clamps into range: with 4 rows, 9 becomes 3 and -2 becomes 0.
+                if (Controls.Count == 0)
+                    return;
+
+                // Clamps into range: with 4 rows, 9 becomes 3 and -2 becomes 0. An empty list
+                // keeps its selection.
                 if (value >= Controls.Count)
                     value = Controls.Count - 1;
 

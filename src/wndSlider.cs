@@ -86,7 +86,7 @@ namespace SpoonDoo
 
             e.Graphics.DrawRectangle(objPen, objRect);
 
-            Font objFont = new Font("Tohoma", 8, FontStyle.Regular);
+            Font objFont = new Font("Tahoma", 8, FontStyle.Regular);
             SolidBrush objBrush = new SolidBrush(Color.White);
 
             StringFormat objFormat = new StringFormat();
@@ -100,6 +100,8 @@ namespace SpoonDoo
 
             objBrush.Dispose();
             objPen.Dispose();
+            objFont.Dispose();
+            objFormat.Dispose();
 
             objOffSreen.Dispose();
             objBitmap.Dispose();
@@ -111,9 +113,13 @@ namespace SpoonDoo
             ChangePriority(e.X);
         }
 
+        /// <summary>
+        /// Only a drag moves the bar: a pointer passing over with no button down leaves it.
+        /// </summary>
         private void pnlVolume_MouseMove(object sender, MouseEventArgs e)
         {
-            ChangePriority(e.X);
+            if (e.Button != MouseButtons.None)
+                ChangePriority(e.X);
         }
 
         private void pnlVolume_MouseUp(object sender, MouseEventArgs e)
@@ -218,7 +224,8 @@ namespace SpoonDoo
 
         private void wndSlider_MouseMove(object sender, MouseEventArgs e)
         {
-            ChangePriority(e.X);
+            if (e.Button != MouseButtons.None)
+                ChangePriority(e.X);
         }
 
         private void wndSlider_MouseUp(object sender, MouseEventArgs e)

@@ -382,10 +382,10 @@ namespace SpoonDoo
             }
 
             lblDueDate.Visible = true;
-            // The difference is taken from midnight today, not from now, and Days drops the hour
-            // part. A task due tomorrow at 09:00, seen at any time today, gives 33 hours and so
-            // "Tomorrow".
-            date2 = objTask.DueDate - DateTime.Now.Date;
+            // The difference is taken in whole days, from midnight today to midnight of the due
+            // day. A task due tomorrow at 09:00 is "Tomorrow", and one due yesterday at 15:00 is
+            // "Overdue", whatever the time now.
+            date2 = objTask.DueDate.Date - DateTime.Now.Date;
             if (date2.Days <= -1)
             {
                 lblDueDate.Text = "Overdue";

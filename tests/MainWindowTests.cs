@@ -102,6 +102,14 @@ namespace SpoonDoo.Tests
         }
 
         [Fact]
+        public void SelectingInAnEmptyCategoryListSelectsNothing()
+        {
+            wndCategoriesList list = new wndCategoriesList();
+            list.SelectedIndex = 0;
+            Assert.Equal(-1, list.SelectedIndex);
+        }
+
+        [Fact]
         public void ALeftClickOnATaskOpensItAndARightClickOnlyOffersDelete()
         {
             using (App app = new App(App.NewTask("Milk", "Home")))

@@ -41,6 +41,11 @@ namespace SpoonDoo.Tests
                     App.Find<SpoonButton>(dlg, "spBtnType").Click();
                     App.Settle();
                     Panel track = App.Find<Panel>(dlg, "pnlVolume");
+                    wndSlider slider = App.Find<wndSlider>(dlg, "wndPriority");
+                    // A pointer passing over with no button down leaves the priority.
+                    App.Mouse(track, "OnMouseMove", MouseButtons.None, track.Width - 5);
+                    App.Mouse(slider, "OnMouseMove", MouseButtons.None, 1);
+                    Assert.Equal(1, slider.Priority);
                     App.Mouse(track, "OnMouseUp", MouseButtons.Left, track.Width - 5);
                     App.Settle();
                     colBar = ScreenPixel(App.Find<Panel>(dlg, "pnlBar"), 3, 2);

@@ -11,11 +11,13 @@ namespace SpoonDoo.Tests
         [Fact]
         public void StartListsEachCategoryAndTheUrgentTasksInDueOrderWithHints()
         {
+            Task vet = App.NewTask("Vet", "Home", -1);
+            vet.DueDate = vet.DueDate.AddHours(15);
             using (App app = new App(App.NewTask("Later", "Home", 11), App.NewTask("Soon", "Work", 5), App.NewTask("Late", "Home", -2),
-                App.NewTask("Now", "Work", 0), App.NewTask("Next", "", 1), App.NewTask("Someday", "")))
+                App.NewTask("Now", "Work", 0), App.NewTask("Next", "", 1), App.NewTask("Someday", ""), vet))
             {
-                Assert.Equal(new[] { "Late (Overdue)", "Now (Today)", "Next (Tomorrow)", "Soon (5 Days)" }, app.Rows("All Urgent Tasks"));
-                Assert.Equal(new[] { "Late (Overdue)", "Later (11 Days)" }, app.Rows("Home"));
+                Assert.Equal(new[] { "Late (Overdue)", "Vet (Overdue)", "Now (Today)", "Next (Tomorrow)", "Soon (5 Days)" }, app.Rows("All Urgent Tasks"));
+                Assert.Equal(new[] { "Late (Overdue)", "Vet (Overdue)", "Later (11 Days)" }, app.Rows("Home"));
                 Assert.Equal(new[] { "Next (Tomorrow)", "Someday" }, app.Rows("General"));
             }
         }
