@@ -39,9 +39,9 @@ namespace SpoonDoo
             this.spbMainMenu = new SpoonButton();
             this.contextMenuMain = new System.Windows.Forms.ContextMenu();
             this.mnuRefresh = new System.Windows.Forms.MenuItem();
-            this.menuItem1 = new System.Windows.Forms.MenuItem();
+            this.mnuSeparator1 = new System.Windows.Forms.MenuItem();
             this.mnuAbout = new System.Windows.Forms.MenuItem();
-            this.menuItem2 = new System.Windows.Forms.MenuItem();
+            this.mnuSeparator2 = new System.Windows.Forms.MenuItem();
             this.mnuExit = new System.Windows.Forms.MenuItem();
             this.picBackground = new System.Windows.Forms.PictureBox();
             this.timerRefresh = new System.Windows.Forms.Timer();
@@ -145,9 +145,9 @@ namespace SpoonDoo
             // contextMenuMain
             // 
             this.contextMenuMain.MenuItems.Add(this.mnuRefresh);
-            this.contextMenuMain.MenuItems.Add(this.menuItem1);
+            this.contextMenuMain.MenuItems.Add(this.mnuSeparator1);
             this.contextMenuMain.MenuItems.Add(this.mnuAbout);
-            this.contextMenuMain.MenuItems.Add(this.menuItem2);
+            this.contextMenuMain.MenuItems.Add(this.mnuSeparator2);
             this.contextMenuMain.MenuItems.Add(this.mnuExit);
             // 
             // mnuRefresh
@@ -155,18 +155,18 @@ namespace SpoonDoo
             this.mnuRefresh.Text = "Refresh ";
             this.mnuRefresh.Click += new System.EventHandler(this.mnuRefresh_Click);
             // 
-            // menuItem1
+            // mnuSeparator1
             // 
-            this.menuItem1.Text = "-";
+            this.mnuSeparator1.Text = "-";
             // 
             // mnuAbout
             // 
             this.mnuAbout.Text = "About SpoonDo!";
             this.mnuAbout.Click += new System.EventHandler(this.mnuAbout_Click);
             // 
-            // menuItem2
+            // mnuSeparator2
             // 
-            this.menuItem2.Text = "-";
+            this.mnuSeparator2.Text = "-";
             // 
             // mnuExit
             // 
@@ -211,7 +211,7 @@ namespace SpoonDoo
             this.Text = "SpoonDo!";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.SpoonDo_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form1_KeyDown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.SpoonDo_KeyDown);
             this.pnlBottom.ResumeLayout(false);
             this.pnlTopCaption.ResumeLayout(false);
             this.pnlTopRightCaption.ResumeLayout(false);
@@ -230,9 +230,9 @@ namespace SpoonDoo
         private System.Windows.Forms.Panel pnlTopRightCaption;
         private System.Windows.Forms.ContextMenu contextMenuMain;
         private System.Windows.Forms.MenuItem mnuExit;
-        private System.Windows.Forms.MenuItem menuItem1;
+        private System.Windows.Forms.MenuItem mnuSeparator1;
         private System.Windows.Forms.MenuItem mnuRefresh;
-        private System.Windows.Forms.MenuItem menuItem2;
+        private System.Windows.Forms.MenuItem mnuSeparator2;
         private System.Windows.Forms.MenuItem mnuAbout;
         private System.Windows.Forms.PictureBox picBackground;
         private System.Windows.Forms.Timer timerRefresh;

@@ -153,7 +153,7 @@ namespace SpoonDoo
         public void AddTaskToRelevantLists(Microsoft.WindowsMobile.PocketOutlook.Task t)
         {
 
-            wndTaskList l = GetTaskListBySubject(t);
+            wndTaskList l = GetTaskListByCategory(t);
 
 
             l.AddTaskSorted(t);
@@ -312,9 +312,9 @@ namespace SpoonDoo
             }
         }
 
-        wndTaskList GetTaskListBySubject(Microsoft.WindowsMobile.PocketOutlook.Task t)
+        wndTaskList GetTaskListByCategory(Microsoft.WindowsMobile.PocketOutlook.Task t)
         {
-            return GetTaskListBySubject(GetCategoryName(t));
+            return GetTaskListByCategory(GetCategoryName(t));
         }
 
         /// <summary>
@@ -334,7 +334,7 @@ namespace SpoonDoo
             return strCategories;
         }
 
-        wndTaskList GetTaskListBySubject(string strCategories)
+        wndTaskList GetTaskListByCategory(string strCategories)
         {
 
             // Matches any tab by its title, including the two fixed tabs.
@@ -403,8 +403,8 @@ namespace SpoonDoo
                 
                 // Looked up by the task's current category. This creates a new, empty tab if none
                 // matches.
-                wndTaskList wndcatlist = GetTaskListBySubject(tk);
-                wndcatlist.RemoveTask(tk);
+                wndTaskList wndCategoryTasks = GetTaskListByCategory(tk);
+                wndCategoryTasks.RemoveTask(tk);
                 
                 tk.Delete();
 
@@ -424,14 +424,14 @@ namespace SpoonDoo
      
         /// <summary>
         /// A focused row would take Up and Down for moving the focus before KeyPreview hands them
-        /// to the form, so they are passed to Form1_KeyDown here.
+        /// to the form, so they are passed to SpoonDo_KeyDown here.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             if (keyData != Keys.Up && keyData != Keys.Down)
                 return base.ProcessCmdKey(ref msg, keyData);
 
-            Form1_KeyDown(this, new KeyEventArgs(keyData));
+            SpoonDo_KeyDown(this, new KeyEventArgs(keyData));
             return true;
         }
 
@@ -439,7 +439,7 @@ namespace SpoonDoo
         /// KeyPreview is set, so the form sees keys before the focused control. Up adds one to the
         /// index and Down subtracts one. With nothing selected, the count is used as the start.
         /// </summary>
-        void Form1_KeyDown(object sender, KeyEventArgs e)
+        void SpoonDo_KeyDown(object sender, KeyEventArgs e)
         {
             try
             {
@@ -620,9 +620,9 @@ namespace SpoonDoo
 
             m_wndPriorityTasks.RemoveTask(tk);
 
-            wndTaskList wndcatlist = GetTaskListBySubject(strCategoryBefore);
+            wndTaskList wndCategoryTasks = GetTaskListByCategory(strCategoryBefore);
 
-            wndcatlist.RemoveTask(tk);
+            wndCategoryTasks.RemoveTask(tk);
 
             // Re-adding creates the tab for a new category if one is needed. The category index is
             // updated separately below.
@@ -668,10 +668,10 @@ namespace SpoonDoo
 
         void spBtnNewTask_ButtonClicked()
         {
-            AddNewTaskITem();
+            AddNewTaskItem();
         }
 
-        void AddNewTaskITem()
+        void AddNewTaskItem()
         {
             Cursor.Current = Cursors.WaitCursor;
 

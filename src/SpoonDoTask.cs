@@ -24,7 +24,7 @@ namespace SpoonDoo
         private System.Windows.Forms.Panel pnlLine1;
         private SpoonButton spBtnDetails;
         private System.Windows.Forms.TextBox txtSubject;
-        private System.Windows.Forms.Panel panel6;
+        private System.Windows.Forms.Panel pnlLine3;
         private SpoonButton spBtnType;
         private Panel pnlDetails;
         private Panel pnlBtnDetails;
@@ -85,7 +85,7 @@ namespace SpoonDoo
             this.txtBody = new System.Windows.Forms.TextBox();
             this.pnlLine1 = new System.Windows.Forms.Panel();
             this.txtSubject = new System.Windows.Forms.TextBox();
-            this.panel6 = new System.Windows.Forms.Panel();
+            this.pnlLine3 = new System.Windows.Forms.Panel();
             this.pnlDetails = new System.Windows.Forms.Panel();
             this.pnlBtnDetails = new System.Windows.Forms.Panel();
             this.pnlBtnType = new System.Windows.Forms.Panel();
@@ -135,7 +135,7 @@ namespace SpoonDoo
             this.pnlTopRightCaption.Location = new System.Drawing.Point(121, 0);
             this.pnlTopRightCaption.Name = "pnlTopRightCaption";
             this.pnlTopRightCaption.Size = new System.Drawing.Size(119, 24);
-            this.pnlTopRightCaption.Paint += new System.Windows.Forms.PaintEventHandler(this.pnlTopRightCaption_Paint_1);
+            this.pnlTopRightCaption.Paint += new System.Windows.Forms.PaintEventHandler(this.pnlTopRightCaption_Paint);
             // 
             // txtBody
             // 
@@ -175,13 +175,13 @@ namespace SpoonDoo
             this.txtSubject.Text = "Subject ";
             this.txtSubject.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtSubject_KeyDown);
             // 
-            // panel6
+            // pnlLine3
             // 
-            this.panel6.BackColor = System.Drawing.Color.Black;
-            this.panel6.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.panel6.Location = new System.Drawing.Point(0, 209);
-            this.panel6.Name = "panel6";
-            this.panel6.Size = new System.Drawing.Size(240, 1);
+            this.pnlLine3.BackColor = System.Drawing.Color.Black;
+            this.pnlLine3.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.pnlLine3.Location = new System.Drawing.Point(0, 209);
+            this.pnlLine3.Name = "pnlLine3";
+            this.pnlLine3.Size = new System.Drawing.Size(240, 1);
             // 
             // pnlDetails
             // 
@@ -210,7 +210,7 @@ namespace SpoonDoo
             this.pnlBtnType.Location = new System.Drawing.Point(83, 164);
             this.pnlBtnType.Name = "pnlBtnType";
             this.pnlBtnType.Size = new System.Drawing.Size(75, 40);
-            this.pnlBtnType.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pnlBtnMore_MouseUp);
+            this.pnlBtnType.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pnlBtnType_MouseUp);
             // 
             // pnlSubject
             // 
@@ -316,7 +316,7 @@ namespace SpoonDoo
             this.Controls.Add(this.pnlBtnAlarm);
             this.Controls.Add(this.pnlBtnType);
             this.Controls.Add(this.pnlLine1);
-            this.Controls.Add(this.panel6);
+            this.Controls.Add(this.pnlLine3);
             this.Controls.Add(this.pnlTopCaption);
             this.Controls.Add(this.pnlBottom);
             this.KeyPreview = true;
@@ -630,7 +630,7 @@ namespace SpoonDoo
             spBtnDetails.Click();
         }
 
-        private void pnlBtnMore_MouseUp(object sender, MouseEventArgs e)
+        private void pnlBtnType_MouseUp(object sender, MouseEventArgs e)
         {
             spBtnType.Click();
         }
@@ -713,7 +713,7 @@ namespace SpoonDoo
             this.Close();
         }
 
-        private void pnlTopRightCaption_Paint_1(object sender, PaintEventArgs e)
+        private void pnlTopRightCaption_Paint(object sender, PaintEventArgs e)
         {
             //--
             //-- draw in memory bitmap

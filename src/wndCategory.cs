@@ -37,8 +37,8 @@ namespace SpoonDoo
 		public event ItemInvokeDelegate CategoryInvoked;
 		#endregion
 
-		private System.Windows.Forms.Label lblSubject;
-		private System.Windows.Forms.Panel pnlTask;
+		private System.Windows.Forms.Label lblName;
+		private System.Windows.Forms.Panel pnlCategory;
 		private System.Windows.Forms.PictureBox pictureBox1;
 		private System.Windows.Forms.Panel pnlLeft;
 		private System.Windows.Forms.Panel pnlLine;
@@ -53,7 +53,7 @@ namespace SpoonDoo
 		public wndCategory(string strName)
 		{
 			InitializeComponent();
-			this.lblSubject.Text = strName;
+			this.lblName.Text = strName;
 			// The name is also kept in Tag.
 			this.Tag = strName;
 		
@@ -67,7 +67,7 @@ namespace SpoonDoo
 
 		public string CategoryName
 		{
-			get {return this.lblSubject.Text;}
+			get {return this.lblName.Text;}
 		}
 		public Color BackColorEx
 		{
@@ -77,7 +77,7 @@ namespace SpoonDoo
 				this.BackColor = value;
 				// pnlLine is left out, so the separator keeps its own colour.
 				this.pnlLeft.BackColor = value;
-				this.pnlTask.BackColor = value;
+				this.pnlCategory.BackColor = value;
 				this.pnlTop.BackColor = value;
 				m_colBack = value;
 			}
@@ -117,37 +117,37 @@ namespace SpoonDoo
         /// </summary>
         private void InitializeComponent()
         {
-            this.lblSubject = new System.Windows.Forms.Label();
-            this.pnlTask = new System.Windows.Forms.Panel();
+            this.lblName = new System.Windows.Forms.Label();
+            this.pnlCategory = new System.Windows.Forms.Panel();
             this.pnlTop = new System.Windows.Forms.Panel();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.pnlLeft = new System.Windows.Forms.Panel();
             this.pnlLine = new System.Windows.Forms.Panel();
-            this.pnlTask.SuspendLayout();
+            this.pnlCategory.SuspendLayout();
             this.pnlLeft.SuspendLayout();
             this.SuspendLayout();
             // 
-            // lblSubject
+            // lblName
             // 
-            this.lblSubject.Dock = System.Windows.Forms.DockStyle.Top;
-            this.lblSubject.Font = new System.Drawing.Font("Tahoma", 11F, System.Drawing.FontStyle.Bold);
-            this.lblSubject.ForeColor = System.Drawing.Color.White;
-            this.lblSubject.Location = new System.Drawing.Point(0, 8);
-            this.lblSubject.Name = "lblSubject";
-            this.lblSubject.Size = new System.Drawing.Size(193, 20);
-            this.lblSubject.Text = "Finish Task";
-            this.lblSubject.Click += new System.EventHandler(this.pnlTask_Click);
+            this.lblName.Dock = System.Windows.Forms.DockStyle.Top;
+            this.lblName.Font = new System.Drawing.Font("Tahoma", 11F, System.Drawing.FontStyle.Bold);
+            this.lblName.ForeColor = System.Drawing.Color.White;
+            this.lblName.Location = new System.Drawing.Point(0, 8);
+            this.lblName.Name = "lblName";
+            this.lblName.Size = new System.Drawing.Size(193, 20);
+            this.lblName.Text = "Finish Task";
+            this.lblName.Click += new System.EventHandler(this.pnlCategory_Click);
             // 
-            // pnlTask
+            // pnlCategory
             // 
-            this.pnlTask.BackColor = System.Drawing.Color.DimGray;
-            this.pnlTask.Controls.Add(this.lblSubject);
-            this.pnlTask.Controls.Add(this.pnlTop);
-            this.pnlTask.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pnlTask.Location = new System.Drawing.Point(31, 0);
-            this.pnlTask.Name = "pnlTask";
-            this.pnlTask.Size = new System.Drawing.Size(193, 36);
-            this.pnlTask.Click += new System.EventHandler(this.pnlTask_Click);
+            this.pnlCategory.BackColor = System.Drawing.Color.DimGray;
+            this.pnlCategory.Controls.Add(this.lblName);
+            this.pnlCategory.Controls.Add(this.pnlTop);
+            this.pnlCategory.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pnlCategory.Location = new System.Drawing.Point(31, 0);
+            this.pnlCategory.Name = "pnlCategory";
+            this.pnlCategory.Size = new System.Drawing.Size(193, 36);
+            this.pnlCategory.Click += new System.EventHandler(this.pnlCategory_Click);
             // 
             // pnlTop
             // 
@@ -156,7 +156,7 @@ namespace SpoonDoo
             this.pnlTop.Location = new System.Drawing.Point(0, 0);
             this.pnlTop.Name = "pnlTop";
             this.pnlTop.Size = new System.Drawing.Size(193, 8);
-            this.pnlTop.Click += new System.EventHandler(this.pnlTask_Click);
+            this.pnlTop.Click += new System.EventHandler(this.pnlCategory_Click);
             // 
             // pictureBox1
             // 
@@ -165,7 +165,7 @@ namespace SpoonDoo
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(31, 36);
             this.pictureBox1.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBox1_Paint);
-            this.pictureBox1.Click += new System.EventHandler(this.pnlTask_Click);
+            this.pictureBox1.Click += new System.EventHandler(this.pnlCategory_Click);
             // 
             // pnlLeft
             // 
@@ -188,18 +188,18 @@ namespace SpoonDoo
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            this.Controls.Add(this.pnlTask);
+            this.Controls.Add(this.pnlCategory);
             this.Controls.Add(this.pnlLeft);
             this.Controls.Add(this.pnlLine);
             this.Name = "wndCategory";
             this.Size = new System.Drawing.Size(224, 37);
-            this.pnlTask.ResumeLayout(false);
+            this.pnlCategory.ResumeLayout(false);
             this.pnlLeft.ResumeLayout(false);
             this.ResumeLayout(false);
         }
         #endregion
 
-		private void pnlTask_Click(object sender, System.EventArgs e)
+		private void pnlCategory_Click(object sender, System.EventArgs e)
 		{
 			// Only the left button opens the category.
 			if (e is MouseEventArgs && ((MouseEventArgs)e).Button == MouseButtons.Right)

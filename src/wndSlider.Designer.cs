@@ -28,35 +28,35 @@ namespace SpoonDoo
         /// </summary>
         private void InitializeComponent()
         {
-            this.pnlVolume = new System.Windows.Forms.Panel();
-            this.pnlVolumeFrame = new System.Windows.Forms.Panel();
+            this.pnlTrack = new System.Windows.Forms.Panel();
+            this.pnlTrackFrame = new System.Windows.Forms.Panel();
             this.pnlBar = new System.Windows.Forms.Panel();
-            this.pnlVolumeFrame.SuspendLayout();
+            this.pnlTrackFrame.SuspendLayout();
             this.SuspendLayout();
             // 
-            // pnlVolume
+            // pnlTrack
             // 
-            this.pnlVolume.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.pnlTrack.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.pnlVolume.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(80)))), ((int)(((byte)(80)))), ((int)(((byte)(80)))));
-            this.pnlVolume.Location = new System.Drawing.Point(1, 1);
-            this.pnlVolume.Name = "pnlVolume";
-            this.pnlVolume.Size = new System.Drawing.Size(175, 21);
-            this.pnlVolume.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pnlVolume_MouseMove);
-            this.pnlVolume.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pnlVolume_MouseDown);
-            this.pnlVolume.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pnlVolume_MouseUp);
+            this.pnlTrack.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(80)))), ((int)(((byte)(80)))), ((int)(((byte)(80)))));
+            this.pnlTrack.Location = new System.Drawing.Point(1, 1);
+            this.pnlTrack.Name = "pnlTrack";
+            this.pnlTrack.Size = new System.Drawing.Size(175, 21);
+            this.pnlTrack.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pnlTrack_MouseMove);
+            this.pnlTrack.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pnlTrack_MouseDown);
+            this.pnlTrack.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pnlTrack_MouseUp);
             // 
-            // pnlVolumeFrame
+            // pnlTrackFrame
             // 
-            this.pnlVolumeFrame.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.pnlTrackFrame.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.pnlVolumeFrame.BackColor = System.Drawing.Color.Black;
-            this.pnlVolumeFrame.Controls.Add(this.pnlVolume);
-            this.pnlVolumeFrame.Location = new System.Drawing.Point(0, 3);
-            this.pnlVolumeFrame.Name = "pnlVolumeFrame";
-            this.pnlVolumeFrame.Size = new System.Drawing.Size(177, 23);
+            this.pnlTrackFrame.BackColor = System.Drawing.Color.Black;
+            this.pnlTrackFrame.Controls.Add(this.pnlTrack);
+            this.pnlTrackFrame.Location = new System.Drawing.Point(0, 3);
+            this.pnlTrackFrame.Name = "pnlTrackFrame";
+            this.pnlTrackFrame.Size = new System.Drawing.Size(177, 23);
             // 
             // pnlBar
             // 
@@ -75,22 +75,22 @@ namespace SpoonDoo
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
             this.Controls.Add(this.pnlBar);
-            this.Controls.Add(this.pnlVolumeFrame);
+            this.Controls.Add(this.pnlTrackFrame);
             this.Name = "wndSlider";
             this.Size = new System.Drawing.Size(177, 36);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.wndSlider_MouseMove);
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.wndSlider_MouseDown);
             this.Resize += new System.EventHandler(this.wndSlider_Resize);
             this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.wndSlider_MouseUp);
-            this.pnlVolumeFrame.ResumeLayout(false);
+            this.pnlTrackFrame.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
 
         #endregion
 
-        private System.Windows.Forms.Panel pnlVolume;
-        private System.Windows.Forms.Panel pnlVolumeFrame;
+        private System.Windows.Forms.Panel pnlTrack;
+        private System.Windows.Forms.Panel pnlTrackFrame;
         private System.Windows.Forms.Panel pnlBar;
     }
 }

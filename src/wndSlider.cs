@@ -23,9 +23,9 @@ namespace SpoonDoo
         {
             InitializeComponent();
 
-            pnlVolume.BackColor = Color.FromArgb(80, 80, 80);
+            pnlTrack.BackColor = Color.FromArgb(80, 80, 80);
             // The bar covers one third of the track, one third per priority.
-            pnlBar.Width = pnlVolume.Width / 3;
+            pnlBar.Width = pnlTrack.Width / 3;
             MovePriorityBar(1);
 
         }
@@ -56,21 +56,21 @@ namespace SpoonDoo
             // the bar at 0,0. Any priority other than 0 or 1 gets the high colour.
             Bitmap objBitmap = new Bitmap(Width,Height);
 
-            Graphics objOffSreen = Graphics.FromImage(objBitmap);
+            Graphics objOffScreen = Graphics.FromImage(objBitmap);
 
             if (m_iPriority == 0)
             {
-                GradientFill.Fill(objOffSreen, pnlBar.ClientRectangle, Color.FromArgb(100, 190, 70), Color.Black,
+                GradientFill.Fill(objOffScreen, pnlBar.ClientRectangle, Color.FromArgb(100, 190, 70), Color.Black,
                     GradientFill.FillDirection.TopToBottom);
             }
             else if (m_iPriority == 1)
             {
-                GradientFill.Fill(objOffSreen, pnlBar.ClientRectangle, Color.FromArgb(255, 207, 0), Color.Black,
+                GradientFill.Fill(objOffScreen, pnlBar.ClientRectangle, Color.FromArgb(255, 207, 0), Color.Black,
                     GradientFill.FillDirection.TopToBottom);
             }
             else
             {
-                GradientFill.Fill(objOffSreen, pnlBar.ClientRectangle, Color.FromArgb(200, 35, 44), Color.Black,
+                GradientFill.Fill(objOffScreen, pnlBar.ClientRectangle, Color.FromArgb(200, 35, 44), Color.Black,
                     GradientFill.FillDirection.TopToBottom);
             }
             
@@ -103,12 +103,12 @@ namespace SpoonDoo
             objFont.Dispose();
             objFormat.Dispose();
 
-            objOffSreen.Dispose();
+            objOffScreen.Dispose();
             objBitmap.Dispose();
 
         }
 
-        private void pnlVolume_MouseDown(object sender, MouseEventArgs e)
+        private void pnlTrack_MouseDown(object sender, MouseEventArgs e)
         {
             ChangePriority(e.X);
         }
@@ -116,13 +116,13 @@ namespace SpoonDoo
         /// <summary>
         /// Only a drag moves the bar: a pointer passing over with no button down leaves it.
         /// </summary>
-        private void pnlVolume_MouseMove(object sender, MouseEventArgs e)
+        private void pnlTrack_MouseMove(object sender, MouseEventArgs e)
         {
             if (e.Button != MouseButtons.None)
                 ChangePriority(e.X);
         }
 
-        private void pnlVolume_MouseUp(object sender, MouseEventArgs e)
+        private void pnlTrack_MouseUp(object sender, MouseEventArgs e)
         {
             ChangePriority(e.X);
         }
@@ -134,7 +134,7 @@ namespace SpoonDoo
         /// </summary>
         void ChangePriority(int iX)
         {
-            int iPriWidth = pnlVolume.Width;
+            int iPriWidth = pnlTrack.Width;
             int iPart = iPriWidth / 3;
 
             if (iX <= iPart)
@@ -157,27 +157,27 @@ namespace SpoonDoo
         /// </summary>
         void MovePriorityBar(int iPosition)
         {
-            int iPriWidth = pnlVolume.Width;
+            int iPriWidth = pnlTrack.Width;
             int iPart = iPriWidth / 3;
             pnlBar.Invalidate();
 
             if (iPosition == 0)
             {
-                pnlBar.Left = pnlVolumeFrame.Left+2;
+                pnlBar.Left = pnlTrackFrame.Left+2;
                 m_iPriority = 0;
                 m_strPriority = "Low";
                 return;
             }
             if (iPosition == 1)
             {
-                pnlBar.Left = pnlVolumeFrame.Left + iPart + 1;
+                pnlBar.Left = pnlTrackFrame.Left + iPart + 1;
                 m_iPriority = 1;
                 m_strPriority = "Normal";
                 return;
             }
             if (iPosition == 2)
             {
-                pnlBar.Left = pnlVolumeFrame.Left + 2 * iPart + 1;
+                pnlBar.Left = pnlTrackFrame.Left + 2 * iPart + 1;
                 m_iPriority = 2;
                 m_strPriority = "High";
                 return;
@@ -210,9 +210,9 @@ namespace SpoonDoo
         /// </summary>
         private void wndSlider_Resize(object sender, EventArgs e)
         {
-            pnlBar.Width = pnlVolume.Width / 3;
-            pnlBar.Height = pnlVolume.Height;
-            pnlBar.Top = pnlVolumeFrame.Top +1;
+            pnlBar.Width = pnlTrack.Width / 3;
+            pnlBar.Height = pnlTrack.Height;
+            pnlBar.Top = pnlTrackFrame.Top +1;
 
             MovePriorityBar(m_iPriority);
         }

@@ -370,7 +370,7 @@ namespace SpoonDoo
         public bool FillDueDate()
         {
             Microsoft.WindowsMobile.PocketOutlook.Task objTask = this.Tag as Microsoft.WindowsMobile.PocketOutlook.Task;
-            TimeSpan date2;
+            TimeSpan tsUntilDue;
 
             DateTime dt = objTask.DueDate;
             // A due year more than ten years past the current year is taken as no due date, so the
@@ -385,25 +385,25 @@ namespace SpoonDoo
             // The difference is taken in whole days, from midnight today to midnight of the due
             // day. A task due tomorrow at 09:00 is "Tomorrow", and one due yesterday at 15:00 is
             // "Overdue", whatever the time now.
-            date2 = objTask.DueDate.Date - DateTime.Now.Date;
-            if (date2.Days <= -1)
+            tsUntilDue = objTask.DueDate.Date - DateTime.Now.Date;
+            if (tsUntilDue.Days <= -1)
             {
                 lblDueDate.Text = "Overdue";
                 lblDueDate.ForeColor = Color.Red;
             }
-            else if (date2.Days <= 0)
+            else if (tsUntilDue.Days <= 0)
             {
                 lblDueDate.Text = "Today";
                 lblDueDate.ForeColor = Color.FromArgb(255, 128, 128);
             }
-            else if (date2.Days <= 1)
+            else if (tsUntilDue.Days <= 1)
             {
                 lblDueDate.Text = "Tomorrow";
                 lblDueDate.ForeColor = Color.FromArgb(255, 128, 128);
             }
             else
             {
-                lblDueDate.Text = date2.Days + " Days";
+                lblDueDate.Text = tsUntilDue.Days + " Days";
                 lblDueDate.ForeColor = Color.LightGray;
             }
             return true;

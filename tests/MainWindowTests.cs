@@ -96,7 +96,7 @@ namespace SpoonDoo.Tests
             using (App app = new App(App.NewTask("Milk", "Home"), App.NewTask("Tax", "Work")))
             {
                 wndCategory work = ((wndCategoriesList)app.Tabs.TabPages[0].Tag).Controls.Cast<wndCategory>().Single(c => c.CategoryName == "Work");
-                App.Click(App.Find<Label>(work, "lblSubject"));
+                App.Click(App.Find<Label>(work, "lblName"));
                 Assert.Equal("Work", app.Caption);
             }
         }

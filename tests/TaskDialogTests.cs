@@ -40,7 +40,7 @@ namespace SpoonDoo.Tests
                 {
                     App.Find<SpoonButton>(dlg, "spBtnType").Click();
                     App.Settle();
-                    Panel track = App.Find<Panel>(dlg, "pnlVolume");
+                    Panel track = App.Find<Panel>(dlg, "pnlTrack");
                     wndSlider slider = App.Find<wndSlider>(dlg, "wndPriority");
                     // A pointer passing over with no button down leaves the priority.
                     App.Mouse(track, "OnMouseMove", MouseButtons.None, track.Width - 5);
