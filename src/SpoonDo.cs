@@ -250,7 +250,7 @@ namespace SpoonDoo
 
             string strFilter = "([Start] >=\"" + DateTime.Now.AddDays(-1) + "\" AND [Start] <= \"" + DateTime.Now.AddDays(1) + "\") Or [IsRecurring] = True";
 
-            Microsoft.WindowsMobile.PocketOutlook.AppointmentCollection events = outlook.Appointments.Items.Restrict(strFilter.ToString());
+            Microsoft.WindowsMobile.PocketOutlook.AppointmentCollection events = outlook.Appointments.Items.Restrict(strFilter);
             {
                 foreach (Microsoft.WindowsMobile.PocketOutlook.Appointment next in events)
                 {
@@ -394,7 +394,7 @@ namespace SpoonDoo
                 if (tk == null)
                 {
                     MessageBox.Show("Task cannot be deleted.", "SpoonDo!");
-                    return; ;
+                    return;
                 }
                 
                 // The task is taken out of both lists before it is deleted from Outlook. If Delete

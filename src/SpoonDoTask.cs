@@ -388,27 +388,27 @@ namespace SpoonDoo
             //--
             //-- buttons hook up
             //--
-            spoonButtonApply.Icon = ((System.Drawing.Icon)(Resource1.Apply3));
+            spoonButtonApply.Icon = Resource1.Apply3;
             spoonButtonApply.BackColor1 = Color.DimGray;
             spoonButtonApply.BackColor2 = Color.Black;
             spoonButtonApply.ButtonClicked += new SpoonButton.ButtonClickedDelegate(spoonButtonApply_ButtonClicked);
 
-            spoonButtonCancel.Icon = ((System.Drawing.Icon)(Resource1.Cancel));
+            spoonButtonCancel.Icon = Resource1.Cancel;
             spoonButtonCancel.BackColor1 = Color.DimGray;
             spoonButtonCancel.BackColor2 = Color.Black;
             spoonButtonCancel.ButtonClicked += new SpoonButton.ButtonClickedDelegate(spoonButtonApply_ButtonClicked);
 
-            spbKeyboard.Icon = (Resource1.keyboard);
+            spbKeyboard.Icon = Resource1.keyboard;
             spbKeyboard.BackColor1 = Color.DimGray;
             spbKeyboard.BackColor2 = Color.Black;
             
-            spBtnDetails.Icon = ((System.Drawing.Icon)(Resource1.applications));
+            spBtnDetails.Icon = Resource1.applications;
             spBtnDetails.MouseDownSleep = false;
 
-            spBtnType.Icon = ((System.Drawing.Icon)(Resource1.home1));
+            spBtnType.Icon = Resource1.home1;
             spBtnType.MouseDownSleep = false;
 
-            spBtnAlarm.Icon = ((System.Drawing.Icon)(Resource1.clock));
+            spBtnAlarm.Icon = Resource1.clock;
             spBtnAlarm.MouseDownSleep = false;
 
 
@@ -585,7 +585,6 @@ namespace SpoonDoo
             pnlBtnDetails.BackColor = m_colDefault;
 
             spBtnType.BackColor1 = m_colHighLight;
-            spBtnType.BackColor2 = m_colHighLight;
             spBtnType.BackColor2 = m_colDefault;
             pnlBtnType.BackColor = m_colHighLight;
 

@@ -68,8 +68,7 @@ namespace SpoonDoo
                 if (objTask.DueDate > objItem.GetDueDate())
                 {
                     // Returning at once means the loop never resumes over the changed collection.
-                    int iCopoare = AddTask(objTask, i);
-                    return iCopoare;
+                    return AddTask(objTask, i);
                 }
 
                 i++;
@@ -100,7 +99,7 @@ namespace SpoonDoo
             {
                 return Controls[iIndex];
             }
-            catch(Exception e)
+            catch(Exception)
             {
                 return null;
             }
@@ -196,7 +195,7 @@ namespace SpoonDoo
 
                     return Controls.GetChildIndex(SelectedTask);
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     return -1;
                 }

@@ -134,8 +134,7 @@ namespace SpoonDoo
         /// </summary>
         void ChangePriority(int iX)
         {
-            int iPriWidth = pnlTrack.Width;
-            int iPart = iPriWidth / 3;
+            int iPart = pnlTrack.Width / 3;
 
             if (iX <= iPart)
             {
@@ -157,8 +156,7 @@ namespace SpoonDoo
         /// </summary>
         void MovePriorityBar(int iPosition)
         {
-            int iPriWidth = pnlTrack.Width;
-            int iPart = iPriWidth / 3;
+            int iPart = pnlTrack.Width / 3;
             pnlBar.Invalidate();
 
             if (iPosition == 0)

@@ -372,10 +372,9 @@ namespace SpoonDoo
             Microsoft.WindowsMobile.PocketOutlook.Task objTask = this.Tag as Microsoft.WindowsMobile.PocketOutlook.Task;
             TimeSpan tsUntilDue;
 
-            DateTime dt = objTask.DueDate;
             // A due year more than ten years past the current year is taken as no due date, so the
             // hint is hidden and false is returned, which RefreshDetails reads as "not due".
-            if (dt.Year > DateTime.Now.Year + 10)
+            if (objTask.DueDate.Year > DateTime.Now.Year + 10)
             {
                 lblDueDate.Visible = false;
                 return false;
