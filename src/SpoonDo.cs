@@ -10,7 +10,7 @@ namespace SpoonDoo
     {
         #region Definitions
 
-        #region constats
+        #region Constants
 
         public const string STR_PRIORITY_TASKS = "All Urgent Tasks";
 

@@ -433,7 +433,7 @@ namespace SpoonDoo
             this.pnlDetails.Controls.Add(this.m_pnlTypePanel);
 
             //--
-            //-- details panel
+            //-- reminder panel
             //--
             m_pnlReminder.Bounds = this.pnlDetails.Bounds;
             // Like the type panel, this shares pnlDetails with txtBody, and the tab handlers pick
@@ -549,14 +549,14 @@ namespace SpoonDoo
             m_pnlReminder.Visible = false;
 
             //--
-            //-- set the visual apperance of the button
+            //-- set the visual appearance of the button
             //--
             spBtnDetails.BackColor1 = m_colHighLight;
             spBtnDetails.BackColor2 = m_colDefault;
             pnlBtnDetails.BackColor = m_colHighLight;
 
             //--
-            //-- set the apperance of the other buttons
+            //-- set the appearance of the other buttons
             //--
             spBtnType.BackColor1 = m_colDefault;
             spBtnType.BackColor2 = m_colDefault;
@@ -578,7 +578,7 @@ namespace SpoonDoo
 
 
             //--
-            //-- set the visual apperance of the button
+            //-- set the visual appearance of the button
             //--
             spBtnDetails.BackColor1 = m_colDefault;
             spBtnDetails.BackColor2 = m_colDefault;
@@ -589,7 +589,7 @@ namespace SpoonDoo
             pnlBtnType.BackColor = m_colHighLight;
 
             //--
-            //-- set the apperance of the other buttons
+            //-- set the appearance of the other buttons
             //--
             spBtnAlarm.BackColor1 = m_colDefault;
             spBtnAlarm.BackColor2 = m_colDefault;
@@ -606,7 +606,7 @@ namespace SpoonDoo
             m_pnlReminder.Visible = true;
 
             //--
-            //-- set the visual apperance of the button
+            //-- set the visual appearance of the button
             //--
             spBtnDetails.BackColor1 = m_colDefault;
             spBtnDetails.BackColor2 = m_colDefault;

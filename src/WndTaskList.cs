@@ -18,7 +18,7 @@ namespace SpoonDoo
         public delegate void ItemDeleteDelegate(int iIndex);
         public event ItemDeleteDelegate TaskDeleted;
 
-        #region Constractor
+        #region Constructor
         public wndTaskList()
         {
             InitializeComponent();

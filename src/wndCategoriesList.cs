@@ -13,7 +13,7 @@ namespace SpoonDoo
         public delegate void ItemInvokeDelegate(wndCategory objCategory);
         public event ItemInvokeDelegate CategoryInvoked;
 
-        #region Constractor
+        #region Constructor
         public wndCategoriesList()
         {
             InitializeComponent();
