@@ -211,9 +211,9 @@ namespace SpoonDoo
 
         void AddPriorityTasksTab()
         {
-            TabPage tsk = new TabPage();
-            tsk.Text = STR_PRIORITY_TASKS;
-            m_wndTabs.TabPages.Insert(0, tsk);
+            TabPage tPriority = new TabPage();
+            tPriority.Text = STR_PRIORITY_TASKS;
+            m_wndTabs.TabPages.Insert(0, tPriority);
 
             m_wndPriorityTasks.Size = new Size(10, 10);
             m_wndPriorityTasks.Dock = DockStyle.Fill;
@@ -221,16 +221,16 @@ namespace SpoonDoo
             m_wndPriorityTasks.TaskInvoked += new wndTaskList.ItemInvokeDelegate(tList_TaskInvoked);
             m_wndPriorityTasks.TaskDeleted += new wndTaskList.ItemDeleteDelegate(tList_TaskDeleted);
 
-            tsk.Controls.Add(m_wndPriorityTasks);
-            tsk.Tag = m_wndPriorityTasks;
+            tPriority.Controls.Add(m_wndPriorityTasks);
+            tPriority.Tag = m_wndPriorityTasks;
 
             Panel pnlBottom = new Panel();
             pnlBottom.BackColor = Color.Gray;
             pnlBottom.Size = new Size(10, 10);
             pnlBottom.Dock = DockStyle.Bottom;
-            tsk.Controls.Add(pnlBottom);
+            tPriority.Controls.Add(pnlBottom);
 
-            pnlBottom.Height = this.pnlBottom.Height - (m_wndTabs.Height - tsk.Height) + 1 ;
+            pnlBottom.Height = this.pnlBottom.Height - (m_wndTabs.Height - tPriority.Height) + 1 ;
 
         }
 
